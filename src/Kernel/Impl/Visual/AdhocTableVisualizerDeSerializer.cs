@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
+{
+    /// <summary>
+    /// Reads "HtmlTableVisualizer", the element name the table visualizer serializer writes.
+    /// </summary>
+    public sealed class AdhocTableVisualizerDeSerializer : IAdhocVisualizerDeSerializer
+    {
+        public bool IsMyXml(XmlElement xml)
+        {
+            return xml.Name == "HtmlTableVisualizer";
+        }
+
+        public AdhocVisualizer DeSerialize(P5AdhocFrame frame, XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences)
+        {
+            AdhocTableVisualizer hm = new AdhocTableVisualizer(frame);
+            new AdhocCommonVisualizerDeSerializer().DeSerialize(hm, xml, unresolvedReferences);
+            return hm;
+        }
+    }
+}
