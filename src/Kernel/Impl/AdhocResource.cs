@@ -64,7 +64,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 
                 res.SetName(fileInfo.Name);
 
-                if (resourceType == AdhocResourceType.Binary)
+                if (resourceType == AdhocResourceType.astBinary)
                 {
                     // The buffer is sized from FileInfo.Length, and the cast to int limits binary
                     // files to int.MaxValue bytes.
@@ -93,7 +93,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
             using (FileStream fileStream =
                     new FileStream(fullName, FileMode.Create))
             {
-                if (resourceType == AdhocResourceType.Binary)
+                if (resourceType == AdhocResourceType.astBinary)
                 {
                     byte[] bytes = Convert.FromBase64String(GetContent());
                     

@@ -3,7 +3,6 @@ using Dorlalix.P5.Adhoc.Kernel.Intf;
 using System.Threading;
 using Dorlalix.P5.Utils.Threading;
 using System.Xml;
-using Dorlalix.P5.Utils.Algorithms;
 
 namespace Dorlalix.P5.Adhoc.Kernel.Impl
 {

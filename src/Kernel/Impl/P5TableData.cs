@@ -1,7 +1,7 @@
 #region
 
 using System.Collections.Generic;
-using System.Data.Common;
+using System.Data;
 using Dorlalix.P5.Adhoc.Kernel.Intf;
 using Dorlalix.P5.Utils.Xml;
 
@@ -93,7 +93,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     /// Builds a table from the reader's current result set: column types from field types, one row
     /// per Read, and a flat top header with one item per field name.
     /// </summary>
-    public static ITableData Create(DbDataReader reader)
+    public static ITableData Create(IDataReader reader)
     {
       P5TableDataBuilder result = new P5TableDataBuilder();
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Dorlalix.P5.Utils.Xml;
-using Dorlalix.P5.Utils.Algorithms;
 
 namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dorlalix.P5.Utils.Xml;
 using System.Xml;
-using Dorlalix.P5.Utils.Algorithms;
 
 namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 {

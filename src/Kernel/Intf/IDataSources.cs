@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace Dorlalix.P5.Adhoc.Kernel.Intf
+{
+    /// <summary>
+    /// Collection of data sources.
+    /// </summary>
+    public interface IDataSources
+    {
+        int GetDataSourceCount();
+
+        IDataSource GetDataSourceAt(int index);
+
+        IDataSource GetDataSource(string id);
+
+        IEnumerable<IDataSource> GetEnumerable();
+
+        bool RemoveDataSourceAt(int index);
+
+        bool RemoveDataSource(string id);
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace Dorlalix.P5.Adhoc.Kernel.Intf
+{
+    /// <summary>
+    /// Node of a table header tree.
+    /// </summary>
+    public interface ITableHeaderItem
+    {
+        string GetName();
+
+        int GetChildrenCount();
+
+        IEnumerable<ITableHeaderItem> GetChildren();
+    }
+}
