@@ -38,6 +38,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 				builder.SetTextCData(dataSourceNative.GetText());
 				builder.CloseBranch();
 			}
+			dsSerializer.SerializeParams(builder.GetCurrentElement());
 
 			// Returns the TextDataSource element, which is still the builder's current branch
 			// because it was never closed.

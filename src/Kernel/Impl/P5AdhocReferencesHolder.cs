@@ -169,10 +169,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 				string fileName;
 				if (reportPath != null)
 				{
-					// The trailing backslash makes FileInfo.Directory in PathRelativeToAbsolute
-					// give the report folder itself. For example, c:\r\a.xml gives c:\r\, which
-					// resolves img.png to c:\r\img.png.
-					string reportDir = new FileInfo(reportPath).Directory.FullName + "\\";
+					// The trailing separator makes FileInfo.Directory in PathRelativeToAbsolute
+					// give the report folder itself. For example, /r/a.xml gives /r/, which
+					// resolves img.png to /r/img.png.
+					string reportDir = new FileInfo(reportPath).Directory.FullName + Path.DirectorySeparatorChar;
 					fileName = PathRelativeToAbsolute(reportDir, p);
 				}
 				else

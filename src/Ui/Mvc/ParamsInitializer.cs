@@ -12,9 +12,6 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
     public sealed class ParamsInitializer
     {
         private P5AdhocReport report;
-        /// <summary>
-        /// This list is read only by InitializeVisualItem, which InitializeParams never calls.
-        /// </summary>
         private List<AdhocParam> initialized = new List<AdhocParam>();
 
         public ParamsInitializer(P5AdhocReport report)
@@ -28,6 +25,10 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
             {
                 VisualItemVisitor visitor = new VisualItemVisitor(view, SetValueToDefaultValue);
                 visitor.Visit();
+            }
+            foreach (P5AdhocView view in report.GetViews())
+            {
+                new VisualItemVisitor(view, InitializeVisualItem).Visit();
             }
         }
 

@@ -129,8 +129,8 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
             if (visualItem is P5AdhocComboBox && param.GetName() == "SelectedIndex")
             {
                 P5AdhocComboBox cbx = (P5AdhocComboBox)visualItem;
-                // Cast to int; a SelectedIndex value that is not a boxed int throws here.
-                cbx.SetSelectedIndex((int)newValue);
+                // Converted to int, as numbers are decimal at run time.
+                cbx.SetSelectedIndex(Convert.ToInt32(newValue));
                 if (refreshViews)
                 {
                     // GetView throws if the combo box was never registered in Model2View.
@@ -144,7 +144,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
             if (visualItem is P5AdhocTabControl && param.GetName() == "SelectedIndex")
             {
                 P5AdhocTabControl tabs = (P5AdhocTabControl)visualItem;
-                tabs.SetSelectedIndex((int)newValue);
+                tabs.SetSelectedIndex(Convert.ToInt32(newValue));
 
                 if (refreshViews)
                 {
@@ -155,12 +155,11 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
                 }
             }
 
-            // Unlike the cases above, this does not check the parameter name, so any parameter of
-            // a page control is treated as its selected index.
-            if (visualItem is P5AdhocPageControl)
+            // As above, only the SelectedIndex parameter of a page control is its selected index.
+            if (visualItem is P5AdhocPageControl && param.GetName() == "SelectedIndex")
             {
                 P5AdhocPageControl pc = (P5AdhocPageControl)visualItem;
-                pc.SetSelectedIndex((int)newValue);
+                pc.SetSelectedIndex(Convert.ToInt32(newValue));
                 if (refreshViews)
                 {
                     IAdhocPageControlView pageControl = (IAdhocPageControlView)model2view.GetView(pc);

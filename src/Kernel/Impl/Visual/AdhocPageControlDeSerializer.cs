@@ -28,10 +28,6 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			new P5AdhocVisualItemDeSerializer(pageControl, "PageControl", unresolvedReferences).DeSerialize(xml);
 			XmlBrowser b = new XmlBrowser(xml);
 			pageControl.SetSelectedIndex(b.GetAttrValueAsInt("SelectedIndex"));
-			if (pageControl.GetSelectedIndex() >= b.ChildrenCount())
-			{
-				AdhocError.Throw(b.GetCurrentElement(), AdhocErrorMessages.SELINDEX_OUT_OF_BOUNDS, pageControl.GetSelectedIndex());
-			}
 			// The wrapper elements are required, matching what AdhocPageControlSerializer writes.
 			b.MoveToChild("PageControl.Pages");
 			b.MoveToChild("Pages");
@@ -58,6 +54,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 					}
 					pageControl.GetPages().Add(page);
 				}
+			}
+			if (pageControl.GetSelectedIndex() >= pageControl.GetPages().Count)
+			{
+				AdhocError.Throw(xml, AdhocErrorMessages.SELINDEX_OUT_OF_BOUNDS, pageControl.GetSelectedIndex());
 			}
 			return pageControl;
 		}

@@ -56,9 +56,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 				b.CloseBranch();
 			}
 			b.CloseBranch();
-			// After both closes the builder is back on the PageControl element, so the parameter
-			// bindings land there.
+			// After both closes the builder is back on the PageControl element, so the parameters
+			// and their bindings land there.
 			b.CloseBranch();
+			visualItemSerializer.SerializeParams(b.GetCurrentElement());
 			visualItemSerializer.SerializeParamsBinding(b.GetCurrentElement());
 			return b.GetCurrentElement();
 		}

@@ -54,11 +54,11 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
     public void SerializeParams(XmlElement xml)
     {
       XmlBuilder xmlBuilder = new XmlBuilder(xml);
-      // Writes the whole parameter list, but only when at least one custom parameter exists.
+      // Writes the custom parameters only; the item's constructor adds the reserved ones on load.
       if (visualItem.GetParameters().GetCustomParamsCount() > 0)
       {
         xmlBuilder.CreateChild(xmlPrefix + ".CustomProperties");
-        foreach (AdhocParam param in visualItem.GetParameters())
+        foreach (AdhocParam param in visualItem.GetParameters().GetCustomParams())
         {
           xmlBuilder.CreateChild("CustomProperty");
           xmlBuilder.CreateAttr("PropertyName", param.GetName());

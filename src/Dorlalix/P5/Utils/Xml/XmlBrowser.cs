@@ -244,13 +244,13 @@ namespace Dorlalix.P5.Utils.Xml
 
 		public void MoveToParent()
 		{
-			// At the root the parent is the document, not an element, so this throws.
-			state.element = this.GetCurrentElement().ParentNode as XmlElement;
-			if (state.element == null)
+			// At the root the parent is the document, not an element, so this throws before moving,
+			// and the error carries the current element's line and position.
+			if (!ParentExists())
 			{
-				// state.element is already null here, so this reads the element being moved from.
 				XmlBrowserError.Throw(GetCurrentElement(), XmlErrors.CURRENT_ELEM_HASNO_PARENT);
 			}
+			state.element = this.GetCurrentElement().ParentNode as XmlElement;
 			state.beforeFirst = false;
 			state.afterLast = false;
 		}
