@@ -9,18 +9,11 @@ namespace Dorlalix.P5.Adhoc.Tests
 {
     public class HtmlAndResourceTests
     {
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "adhoc-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         [Fact]
         public void HtmlFolderLoadsAndSavesWithItsLinkedFiles()
         {
-            string source = NewFolder();
-            string target = NewFolder();
+            string source = ReportXmlTests.NewFolder();
+            string target = ReportXmlTests.NewFolder();
             Directory.CreateDirectory(Path.Combine(source, "img", "icons"));
             File.WriteAllText(Path.Combine(source, "index.html"), "<html><img src='img/icons/a.png'/>ü</html>");
             File.WriteAllText(Path.Combine(source, "style.css"), "p { color: red }");
@@ -43,7 +36,7 @@ namespace Dorlalix.P5.Adhoc.Tests
         [Fact]
         public void HtmlLinkedObjectOutsideTheFolderIsRefused()
         {
-            string parent = NewFolder();
+            string parent = ReportXmlTests.NewFolder();
             string target = Path.Combine(parent, "out");
             Directory.CreateDirectory(target);
             P5HtmlData html = new P5HtmlData("<p/>");
@@ -59,7 +52,7 @@ namespace Dorlalix.P5.Adhoc.Tests
         [Fact]
         public void ResourcesLoadAndSaveTextAndBinaryFilesUnchanged()
         {
-            string folder = NewFolder();
+            string folder = ReportXmlTests.NewFolder();
             File.WriteAllText(Path.Combine(folder, "a.xslt"), "<xsl:stylesheet>\n  é\n</xsl:stylesheet>");
             byte[] bytes = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(Path.Combine(folder, "b.bin"), bytes);

@@ -12,7 +12,7 @@ namespace Dorlalix.P5.Adhoc.Tests
 {
     public class ReportXmlTests
     {
-        private static string NewFolder()
+        internal static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "adhoc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Dorlalix.P5.Adhoc.Kernel.Intf
 {
     /// <summary>
-    /// Collection of data sources.
+    /// Collection of data sources and their connections.
     /// </summary>
     public interface IDataSources
     {
@@ -18,5 +18,13 @@ namespace Dorlalix.P5.Adhoc.Kernel.Intf
         bool RemoveDataSourceAt(int index);
 
         bool RemoveDataSource(string id);
+
+        int GetConnectionCount();
+
+        bool RemoveConnection(string id);
+
+        bool RemoveConnectionAt(int index);
+
+        void Clear();
     }
 }

@@ -10,5 +10,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Intf
         int GetItemCount();
 
         IEnumerable<ITableHeaderItem> GetItems();
+
+        void AddItem(ITableHeaderItem item);
     }
 }

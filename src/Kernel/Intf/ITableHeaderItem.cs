@@ -9,8 +9,12 @@ namespace Dorlalix.P5.Adhoc.Kernel.Intf
     {
         string GetName();
 
+        void SetName(string name);
+
         int GetChildrenCount();
 
         IEnumerable<ITableHeaderItem> GetChildren();
+
+        void AddChild(ITableHeaderItem child);
     }
 }
