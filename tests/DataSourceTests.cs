@@ -85,6 +85,14 @@ namespace Dorlalix.P5.Adhoc.Tests
 
             AssertOrdersTable(data);
             Assert.Equal(DataFormat.TableDataDset, data.getFormat());
+
+            // INTEGER and REAL columns are numbers with decimal cells.
+            source.SetSql("SELECT COUNT(*) AS n, 2.5 AS ratio FROM orders");
+            ITableData counts = (ITableData)source.GetData(DataFormat.Table, new DataSourceParam[0]);
+            Assert.Equal(DataType.dtNumber, counts.GetColumnType(0));
+            Assert.Equal(DataType.dtNumber, counts.GetColumnType(1));
+            Assert.Equal(4m, counts.GetCell(0, 0));
+            Assert.Equal(2.5m, counts.GetCell(0, 1));
         }
 
         [Fact]

@@ -95,9 +95,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// </summary>
 		public static DataType ToAdhoc(System.Type type)
 		{
-			// Only these four exact types are accepted: int, double or nullable types fall through
-			// to the error.
-			if (type == typeof (decimal))
+			// decimal and the integer and floating types a data reader gives are numbers; nullable
+			// and other types fall through to the error.
+			if (type == typeof (decimal) || type == typeof(byte) || type == typeof(short) || type == typeof(int)
+				|| type == typeof(long) || type == typeof(float) || type == typeof(double))
 			{
 				return DataType.dtNumber;
 			}

@@ -98,8 +98,12 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
       P5TableDataBuilder result = new P5TableDataBuilder();
 
       int columnsCount = reader.FieldCount;
+      DataType[] columnTypes = new DataType[columnsCount];
       for (int i = 0; i < columnsCount; i++)
-        result.AddColumn(AdHocDataTypes.ToAdhoc(reader.GetFieldType(i)));
+      {
+        columnTypes[i] = AdHocDataTypes.ToAdhoc(reader.GetFieldType(i));
+        result.AddColumn(columnTypes[i]);
+      }
 
       // Every row gets exactly FieldCount cells, so rows always match the column list added above.
       int columnIndex;
@@ -108,7 +112,11 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
         result.AddRow();
         for (columnIndex = 0; columnIndex < columnsCount; columnIndex++)
         {
-          result.AddCell(reader[columnIndex]);
+          // Number cells are stored as decimal, as the table's XML form reads them back; NULL stays as read.
+          object value = reader[columnIndex];
+          if (columnTypes[columnIndex] == DataType.dtNumber && !reader.IsDBNull(columnIndex))
+            value = System.Convert.ToDecimal(value);
+          result.AddCell(value);
         }
       }
 
