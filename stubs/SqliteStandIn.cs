@@ -50,7 +50,7 @@ namespace SqliteStandIn
         }
     }
 
-    public abstract class StandInCommand<TParameter> where TParameter : StandInParameter
+    public abstract class StandInCommand<TParameter> : IDisposable where TParameter : StandInParameter
     {
         private readonly string sql;
         private readonly StandInConnection connection;
@@ -65,6 +65,13 @@ namespace SqliteStandIn
         public List<TParameter> Parameters
         {
             get { return parameters; }
+        }
+
+        /// <summary>
+        /// Holds nothing to release: ExecuteReader closes its SQLite command itself.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>

@@ -129,6 +129,9 @@ namespace Dorlalix.P5.Adhoc.Tests
         public void FrameParamChangeRunsAlongBindingsAndUpdatesSelectors()
         {
             Parts parts = new Parts();
+            parts.Tabs.GetParamsBinding().Clear();
+            parts.Tabs.GetParamsBinding().AddBinding(Param(parts.Tabs, "SelectedIndex"),
+                new AdhocVisualItemParam(Param(parts.Combo, "SelectedIndex"), parts.Combo));
             HostReportView host = new HostReportView(parts.Report);
             AdhocController controller = new AdhocController(parts.Report);
             controller.SetView(host);

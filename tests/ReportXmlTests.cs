@@ -19,6 +19,23 @@ namespace Dorlalix.P5.Adhoc.Tests
             return folder;
         }
 
+        /// <summary>
+        /// Runs the action with the thread's culture set to the named one, as on a machine with that locale.
+        /// </summary>
+        internal static void InCulture(string name, Action action)
+        {
+            System.Globalization.CultureInfo saved = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo(name);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = saved;
+            }
+        }
+
         private static AdhocParam Param(P5AdhocVisualItem item, string name)
         {
             return item.GetParameters().GetParam(name);
@@ -171,7 +188,7 @@ namespace Dorlalix.P5.Adhoc.Tests
             grid.SetItem(0, 1, chart);
 
             AdhocMapFrame map = new AdhocMapFrame(grid);
-            map.GetParameters().AddParam(new AdhocParam("Zoom", DataType.dtNumber, 2m));
+            map.GetParameters().AddParam(new AdhocParam("Zoom", DataType.dtNumber, 2.5m));
             FlashMapVisualizer mapVisualizer = WithVisualizer(map, f => new FlashMapVisualizer(f));
             mapVisualizer.SetTopBase(image);
             mapVisualizer.SetCurrentRegionId(5);
@@ -235,12 +252,14 @@ namespace Dorlalix.P5.Adhoc.Tests
         {
             string folder = NewFolder();
             P5AdhocReport report = BuildReport();
-            List<IAdhocReferenceResolver> verify = Save(report, Path.Combine(folder, "a.xml"));
+            List<IAdhocReferenceResolver> verify = null;
+            InCulture("de-DE", () => verify = Save(report, Path.Combine(folder, "a.xml")));
             P5AdhocReferencesHolder holder = new P5AdhocReferencesHolder();
             holder.AddAdhocReport(report);
             holder.ResolveReferences(verify);
 
-            P5AdhocReport loaded = Load(Path.Combine(folder, "a.xml"));
+            P5AdhocReport loaded = null;
+            InCulture("en-US", () => loaded = Load(Path.Combine(folder, "a.xml")));
             Save(loaded, Path.Combine(folder, "b.xml"));
 
             Assert.Equal(File.ReadAllText(Path.Combine(folder, "a.xml")), File.ReadAllText(Path.Combine(folder, "b.xml")));
@@ -266,7 +285,7 @@ namespace Dorlalix.P5.Adhoc.Tests
             Assert.Equal(AdhocChartType.MSLine, ((AdhocFusionChartVisualizer)((P5AdhocFrame)grid.GetItem(0, 1)).GetVisualizer()).GetChartType());
             AdhocMapFrame map = (AdhocMapFrame)grid.GetItem(1, 1);
             Assert.Equal(5, ((FlashMapVisualizer)map.GetVisualizer()).GetCurrentRegionId());
-            Assert.Equal(2m, Param(map, "Zoom").GetDefaultValue());
+            Assert.Equal(2.5m, Param(map, "Zoom").GetDefaultValue());
             P5AdhocPageControl pages = (P5AdhocPageControl)stack.GetChildren().GetAt(3);
             Assert.Equal(1, pages.GetSelectedIndex());
             Assert.Equal(3, pages.GetPages().Count);

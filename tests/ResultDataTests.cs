@@ -11,17 +11,20 @@ namespace Dorlalix.P5.Adhoc.Tests
     public class ResultDataTests
     {
         /// <summary>
-        /// Writes the data into a fresh element and reads it back from the element written.
+        /// Writes the data into a fresh element on a German locale and reads it back from the element
+        /// written on an American one.
         /// </summary>
         private static IData RoundTrip(IData data)
         {
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateElement("Result"));
             P5DataXmlSerializer serializer = new P5DataXmlSerializer();
-            serializer.Serialize(data, doc.DocumentElement);
+            ReportXmlTests.InCulture("de-DE", () => serializer.Serialize(data, doc.DocumentElement));
             XmlDocument reloaded = new XmlDocument();
             reloaded.LoadXml(doc.OuterXml);
-            return serializer.DeSerialize((XmlElement)reloaded.DocumentElement.FirstChild);
+            IData result = null;
+            ReportXmlTests.InCulture("en-US", () => result = serializer.DeSerialize((XmlElement)reloaded.DocumentElement.FirstChild));
+            return result;
         }
 
         private static string Names(IEnumerable<ITableHeaderItem> items)

@@ -43,9 +43,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
                         AdhocError.Throw("Data source parameter should have default value:", param.GetName());
                     }
 
-                    // The default is written with ToString and read back with ParseAdhocValue for
-                    // the saved type.
-                    builder.CreateAttr("Value", param.GetDefaultValue().ToString());
+                    // The default is written with the invariant culture and read back with
+                    // ParseAdhocValue for the saved type.
+                    builder.CreateAttr("Value", System.Convert.ToString(param.GetDefaultValue(), System.Globalization.CultureInfo.InvariantCulture));
                     builder.CloseBranch();
                 }
             }

@@ -76,11 +76,11 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 					// error.
 					return s.ToUpper() == "TRUE" ;
 				case DataType.dtDate:
-					// DateTime.Parse and decimal.Parse use the current culture, so "1,5" or
-					// "01.02.2020" depend on the machine's locale.
-					return System.DateTime.Parse( s );
+					// Read with the invariant culture that the serializers write with, so a
+					// report loads the same whatever the machine's locale.
+					return System.DateTime.Parse( s, System.Globalization.CultureInfo.InvariantCulture );
 				case DataType.dtNumber:
-					return decimal.Parse( s );
+					return decimal.Parse( s, System.Globalization.CultureInfo.InvariantCulture );
 				case DataType.dtString:
 					return s;
 				default:

@@ -177,6 +177,13 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
         /// </summary>
         public void Clear()
         {
+            // The reverse entries on the source items go too, so the same binding can be added
+            // again.
+            foreach (KeyValuePair<AdhocParam, AdhocVisualItemParam> pair in this.binding)
+            {
+                pair.Value.GetParamOwner().GetParamsBinding().GetDependOnMe(pair.Value.GetParam()).RemoveAll(
+                    delegate(AdhocVisualItemParam p) { return p.GetParam() == pair.Key; });
+            }
             this.binding.Clear();
             this.dependOnMe.Clear();
         }

@@ -20,7 +20,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 
 		public void LoadFromFile()
 		{
-			using (var stream = new FileStream(directory + "/" + htmlFileName, FileMode.Open))
+			using (var stream = new FileStream(directory + "/" + htmlFileName, FileMode.Open, FileAccess.Read))
 			{
 				var readerHtml = new StreamReader(stream, Encoding.UTF8);
 				product.SetHtml(readerHtml.ReadToEnd());

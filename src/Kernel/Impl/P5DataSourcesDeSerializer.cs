@@ -46,12 +46,14 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl {
         }
 
         /// <summary>
-        /// Reads from the element when one was given, otherwise from the file. The product is
-        /// cleared first, so anything it held before is replaced, not merged.
+        /// Reads from the element when one was given, otherwise from the file. The product and the
+        /// unresolved references are cleared first, so anything they held before is replaced, not
+        /// merged.
         /// </summary>
         public void DeSerialize() {
 
             product.Clear();
+            unresolvedReferences.Clear();
 
             XmlBrowser xmlBrowser;
             if (xml != null) {

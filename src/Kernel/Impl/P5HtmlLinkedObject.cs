@@ -51,7 +51,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		{
 			var product = new P5HtmlLinkedObject();
 			product.SetName(name);
-			using (var stream = new FileStream(fileName, FileMode.Open))
+			using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 			{
 				var info = new FileInfo(fileName);
 				var data = new byte[info.Length];

@@ -81,17 +81,21 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
                 {
                     sqlConnection.Open();
 
-                    SqlCommand sqlCommand = new SqlCommand(sql, sqlConnection);
-                    // Values go in as SqlParameters, not spliced into the SQL text.
-                    foreach(DataSourceParam pair in parameters)
+                    using(SqlCommand sqlCommand = new SqlCommand(sql, sqlConnection))
                     {
-                        sqlCommand.Parameters.Add(
-                            new SqlParameter(pair.GetName(), pair.GetValue()));
+                        // Values go in as SqlParameters, not spliced into the SQL text.
+                        foreach(DataSourceParam pair in parameters)
+                        {
+                            sqlCommand.Parameters.Add(
+                                new SqlParameter(pair.GetName(), pair.GetValue()));
+                        }
+                        using(IDataReader reader = sqlCommand.ExecuteReader())
+                        {
+                            // The table is built before the using blocks close the reader and the
+                            // connection, so the reader is read while still open.
+                            return P5TableData.Create(reader);
+                        }
                     }
-                    IDataReader reader = sqlCommand.ExecuteReader();
-                    // The table is built before the using block closes the connection, so the
-                    // reader is read while still open.
-                    return P5TableData.Create(reader);
                 }
             }
         }

@@ -82,16 +82,20 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
                 {
                     oracleConnection.Open();
 
-                    OracleCommand oracleCommand = new OracleCommand(sql, oracleConnection);
-                    foreach(DataSourceParam pair in parameters)
+                    using(OracleCommand oracleCommand = new OracleCommand(sql, oracleConnection))
                     {
-                        oracleCommand.Parameters.Add(
-                            new OracleParameter(pair.GetName(), pair.GetValue()));
+                        foreach(DataSourceParam pair in parameters)
+                        {
+                            oracleCommand.Parameters.Add(
+                                new OracleParameter(pair.GetName(), pair.GetValue()));
+                        }
+                        using(IDataReader reader = oracleCommand.ExecuteReader())
+                        {
+                            // The table is built before the using blocks close the reader and the
+                            // connection, so the reader is read while still open.
+                            return P5TableData.Create(reader);
+                        }
                     }
-                    IDataReader reader = oracleCommand.ExecuteReader();
-                    // The table is built before the using block closes the connection, so the
-                    // reader is read while still open.
-                    return P5TableData.Create(reader);
                 }
             }
         }

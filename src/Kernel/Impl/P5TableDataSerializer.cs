@@ -68,7 +68,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
           xmlBuilder.CreateChild("Cell");
           // A null cell is written as an empty Cell element, which DeSerialize reads back as null.
           if(row.GetCellValue(i) != null)
-            xmlBuilder.SetText(row.GetCellValue(i).ToString());
+            xmlBuilder.SetText(System.Convert.ToString(row.GetCellValue(i), System.Globalization.CultureInfo.InvariantCulture));
           xmlBuilder.CloseBranch();
         }
         xmlBuilder.CloseBranch();

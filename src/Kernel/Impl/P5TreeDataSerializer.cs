@@ -63,9 +63,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
                 // attribute without a value, so null survives the round trip.
                 if (treeAttribute.GetValue() != null)
                 {
-                    // The value is written with ToString, so ParseAdhocValue has to accept that
-                    // same text form for the declared type.
-                    xmlBuilder.SetText(treeAttribute.GetValue().ToString());
+                    // The value is written with the invariant culture, so ParseAdhocValue has to
+                    // accept that same text form for the declared type.
+                    xmlBuilder.SetText(System.Convert.ToString(treeAttribute.GetValue(), System.Globalization.CultureInfo.InvariantCulture));
                 }
                 xmlBuilder.CloseBranch();
             }

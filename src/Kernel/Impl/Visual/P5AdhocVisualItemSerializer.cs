@@ -65,7 +65,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
           xmlBuilder.CreateAttr("DataType", AdHocDataTypes.DataTypeToString(param.GetDataType()));
           // A null default value leaves out the DefaultValue attribute.
           if (param.GetDefaultValue() != null)
-            xmlBuilder.CreateAttr("DefaultValue", param.GetDefaultValue().ToString());
+            xmlBuilder.CreateAttr("DefaultValue", System.Convert.ToString(param.GetDefaultValue(), System.Globalization.CultureInfo.InvariantCulture));
           xmlBuilder.CloseBranch();
         }
         xmlBuilder.CloseBranch();
