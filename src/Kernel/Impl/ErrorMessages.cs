@@ -26,13 +26,13 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// <summary>
 		/// добавить перевод для описания ошибки
 		/// </summary>
-		public void AddTranslation(string orignial, string translation)
+		public void AddTranslation(string original, string translation)
 		{
 			using (new WriterLock(swmr))
 			{
 				// Dictionary.Add throws on a duplicate or null key, so each original text can be
 				// registered once.
-				transl.Add(orignial, translation);
+				transl.Add(original, translation);
 			}
 		}
 

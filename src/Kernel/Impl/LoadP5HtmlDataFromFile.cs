@@ -35,10 +35,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 					product.AddLinkedObject(P5HtmlLinkedObject.LoadFromFile(fileInfo.Name, fileInfo.FullName));
 				}				
 			}
-			foreach (var directory in directoryInfo.GetDirectories())
+			foreach (var subdirectory in directoryInfo.GetDirectories())
 			{
 				// Subdirectories are named from the top directory, for example "img/a.png".
-				LinkFilesFromDirectory(directory, "");
+				LinkFilesFromDirectory(subdirectory, "");
 			}
 		}
 
@@ -52,9 +52,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 			{
 				product.AddLinkedObject(P5HtmlLinkedObject.LoadFromFile(prefix + directory.Name + "/" + fileInfo.Name, fileInfo.FullName));
 			}
-			foreach (var _directory in directory.GetDirectories())
+			foreach (var subdirectory in directory.GetDirectories())
 			{
-				LinkFilesFromDirectory(_directory, prefix + directory.Name + "/");
+				LinkFilesFromDirectory(subdirectory, prefix + directory.Name + "/");
 			}
 		}
 

@@ -164,7 +164,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 			}
 			else if (resourceUri.GetUriType() == AdhocUriType.autFile)
 			{
-				string p = (resourceUri as AdhocFileUri).GetFileName();
+				string uriFileName = (resourceUri as AdhocFileUri).GetFileName();
 				
 				string fileName;
 				if (reportPath != null)
@@ -173,11 +173,11 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 					// give the report folder itself. For example, /r/a.xml gives /r/, which
 					// resolves img.png to /r/img.png.
 					string reportDir = new FileInfo(reportPath).Directory.FullName + Path.DirectorySeparatorChar;
-					fileName = PathRelativeToAbsolute(reportDir, p);
+					fileName = PathRelativeToAbsolute(reportDir, uriFileName);
 				}
 				else
 				{
-					fileName = p;
+					fileName = uriFileName;
 				}
 
 				string key = fileName.ToLower();

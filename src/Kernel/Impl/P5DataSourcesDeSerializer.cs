@@ -68,18 +68,18 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl {
             xmlBrowser.MoveToChild("Connections");
             xmlBrowser.MoveToChild();
             while (xmlBrowser.MoveToNextSibling()) {
-                XmlElement xml = xmlBrowser.GetCurrentElement();
-                IAdhocConnectionDeSerializer deSerializer = P5SerializersHolder.INST.GetConnectionDeSerializer(xml);
+                XmlElement element = xmlBrowser.GetCurrentElement();
+                IAdhocConnectionDeSerializer deSerializer = P5SerializersHolder.INST.GetConnectionDeSerializer(element);
                 // With ignoreUnknown set, elements that no registered deserializer recognises are
                 // skipped. Otherwise the load stops with an error naming the element.
                 if (deSerializer == null) {
                     if (ignoreUnknown) {
                         continue;
                     } else {
-                        AdhocError.Throw("No deserializer for connection", xml.Name);
+                        AdhocError.Throw("No deserializer for connection", element.Name);
                     }
                 }
-                product.AddConnection(deSerializer.DeSerializeConnection(xml, unresolvedReferences));
+                product.AddConnection(deSerializer.DeSerializeConnection(element, unresolvedReferences));
             }
             xmlBrowser.Pop();
 
@@ -89,16 +89,16 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl {
             xmlBrowser.MoveToChild("DataSources");
             xmlBrowser.MoveToChild();
             while (xmlBrowser.MoveToNextSibling()) {
-                XmlElement xml = xmlBrowser.GetCurrentElement();
-                IAdhocDataSourceDeSerializer deSerializer = P5SerializersHolder.INST.GetDataSourceDeSerializer(xml);
+                XmlElement element = xmlBrowser.GetCurrentElement();
+                IAdhocDataSourceDeSerializer deSerializer = P5SerializersHolder.INST.GetDataSourceDeSerializer(element);
                 if (deSerializer == null) {
                     if (ignoreUnknown) {
                         continue;
                     } else {
-                        AdhocError.Throw("No deserializer for data source", xml.Name);
+                        AdhocError.Throw("No deserializer for data source", element.Name);
                     }
                 }
-                product.AddDataSource(deSerializer.DeSerializeDataSource(xml, unresolvedReferences));
+                product.AddDataSource(deSerializer.DeSerializeDataSource(element, unresolvedReferences));
             }
             xmlBrowser.Pop();
 

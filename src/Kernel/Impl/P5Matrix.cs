@@ -17,7 +17,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		
 		public int GetWidth()
 		{
-			return items.GetLength( 1 );
+			return items.GetLength( COLS_DIMENSION );
 		}
 
 		public void SetWidth(int width)
@@ -36,7 +36,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 
 		public int GetHeight()
 		{
-			return items.GetLength( 0 );
+			return items.GetLength( ROWS_DIMENSION );
 		}
 	
 		public void SetHeight( int height )
@@ -95,7 +95,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 			{
 				for (int col = 0; col < width; col++)
 				{
-					to[row + rowFrom, col + colFrom] = from[row + rowTo, col + colTo];
+					to[row + rowTo, col + colTo] = from[row + rowFrom, col + colFrom];
 				}
 			}
 		}

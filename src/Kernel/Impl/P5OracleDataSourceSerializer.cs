@@ -22,8 +22,8 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 
 			XmlBuilder builder = new XmlBuilder(xml);
 			builder.CreateChild("OracleDataSource");
-			AdhocDataSourceSerializer appender = new AdhocDataSourceSerializer("OracleDataSource", ds);
-			appender.Serialize(builder.GetCurrentElement());
+			AdhocDataSourceSerializer serializer = new AdhocDataSourceSerializer("OracleDataSource", ds);
+			serializer.Serialize(builder.GetCurrentElement());
             
             if (ds.GetConnection() != null)
             {
@@ -33,9 +33,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
             }
             
             builder.CreateAttr("Sql", ds.GetSql());
-			// Parameters are written after the Sql attribute, using the same appender that wrote
+			// Parameters are written after the Sql attribute, using the same serializer that wrote
 			// the common fields.
-			appender.SerializeParams(builder.GetCurrentElement());
+			serializer.SerializeParams(builder.GetCurrentElement());
 
 			return builder.GetCurrentElement();
         }

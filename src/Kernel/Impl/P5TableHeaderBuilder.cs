@@ -80,12 +80,12 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     /// </summary>
     public void AddHeaderItem(string name)
     {
-      TableHeaderItem product = new TableHeaderItem();
-      product.SetName(name);
+      TableHeaderItem item = new TableHeaderItem();
+      item.SetName(name);
 
-      this.product.AddItem(product);
+      product.AddItem(item);
       stack.Clear();
-      stack.Push(product);
+      stack.Push(item);
     }
 
     public TableHeaderItem GetCurrentHeaderItem()

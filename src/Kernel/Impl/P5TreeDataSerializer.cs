@@ -24,7 +24,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
         {
             // The cast assumes IsMyData already returned true for this value; any other IData type
             // fails here.
-            Intf.ITreeData treeData = ((Intf.ITreeData)(data));
+            Intf.ITreeData treeData = (Intf.ITreeData)data;
             Dorlalix.P5.Utils.Xml.XmlBuilder xmlBuilder = new Dorlalix.P5.Utils.Xml.XmlBuilder(xml);
 
             //серилизации деревьев

@@ -70,7 +70,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
         public void ResolveReference(IAdhocReferencesHolder referencesHolder)
         {
             if (referencesHolder.FindObjectStyle(objectStyleId) == null)
-            AdhocError.Throw("Object style not found. Id=", objectStyleId);		
+                AdhocError.Throw("Object style not found. Id=", objectStyleId);
         }
     }
 
@@ -83,9 +83,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
             styleId = style.GetId();
         }
 
-        public void ResolveReference(IAdhocReferencesHolder referenceHoler)
+        public void ResolveReference(IAdhocReferencesHolder referenceHolder)
         {
-            if (referenceHoler.FindStyle(styleId) == null)
+            if (referenceHolder.FindStyle(styleId) == null)
                 AdhocError.Throw("Style not found. Id=", styleId);
         }
     }
