@@ -10,16 +10,16 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     public interface IAdhocConnectionDeSerializer
 	{
 		/// <summary>
-		/// Определить, является&nbsp?является&nbspли&nbspданный&nbspобхект&nbspхмл&nbspописанием&nbspконкретного&nbspподключения&nbspданных
+		/// Определить, является ли данный обхект хмл описанием конкретного подключения данных
 		/// </summary>
-		/// <param Name="xml">ХМЛ</param>
+		/// <param name="xml">ХМЛ</param>
         /// <returns>Возвращает true, если найденный объект является хмл-описанием данного подключения</returns>
 		bool IsMyConnectionDefinition(XmlElement xml);
 		/// <summary>
 		/// Десериализовать описание подключения к данным
 		/// </summary>
-		/// <param Name="xml">Xml-элемент, описывающий конфигурацию подключения данных</param>
-		/// <param Name="unresolvedReferences">Список нераспознанных ссылок, который необходимо заполнить в процессе разбора xml-описания</param>
+		/// <param name="xml">Xml-элемент, описывающий конфигурацию подключения данных</param>
+		/// <param name="unresolvedReferences">Список нераспознанных ссылок, который необходимо заполнить в процессе разбора xml-описания</param>
         /// <returns>Подключения к данным</returns>
         P5AdhocConnection DeSerializeConnection(XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences);
 	}

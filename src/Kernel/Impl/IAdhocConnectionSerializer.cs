@@ -10,18 +10,18 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     public interface IAdhocConnectionSerializer
     {
         /// <summary>
-        /// Определить, является&nbsp?является&nbspли&nbspданный&nbspобхект&nbspхмл&nbspописанием&nbspконкретного&nbspподключения
+        /// Определить, является ли данный обхект хмл описанием конкретного подключения
         /// </summary>
-        /// <param Name="connection">Объект подключения к данным</param>
+        /// <param name="connection">Объект подключения к данным</param>
         /// <returns>Возвращает true, если переданный объект является классом данного типа</returns>
         bool IsMyConnection(P5AdhocConnection connection);
 
         /// <summary>
         /// Сериализовать описание подключения
         /// </summary>
-        /// <param Name="connection">Объект подключения к данным</param>
-        /// <param Name="xml">Xml-элемент, описывающий описание подключения к данным</param>
-        /// <param Name="verifyReferences">Список проверяемых ссылок</param>
+        /// <param name="connection">Объект подключения к данным</param>
+        /// <param name="xml">Xml-элемент, описывающий описание подключения к данным</param>
+        /// <param name="verifyReferences">Список проверяемых ссылок</param>
         /// <returns>xml-элемент, описывающий объект подключения к данным</returns>
         XmlElement SerializeConnection(P5AdhocConnection connection, XmlElement xml, List<IAdhocReferenceResolver> verifyReferences);
     }

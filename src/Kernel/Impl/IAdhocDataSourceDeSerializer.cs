@@ -11,17 +11,17 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     public interface IAdhocDataSourceDeSerializer
     {
         /// <summary>
-        /// Определить, является&nbsp?является&nbspли&nbspданный&nbspобхект&nbspхмл&nbspописанием&nbspконкретного&nbspисточника&nbspданных
+        /// Определить, является ли данный обхект хмл описанием конкретного источника данных
         /// </summary>
-        /// <param Name="xml">ХМЛ</param>
+        /// <param name="xml">ХМЛ</param>
         /// <returns>Возвращает true, если найденный объект является хмл-описанием данного источника данных</returns>
         bool IsMyDataSourceDefinition(XmlElement xml);
 
         /// <summary>
         /// Десериализовать описание источника данных
         /// </summary>
-        /// <param Name="xml">Xml-элемент, описывающий конфигурацию источника данных</param>
-        /// <param Name="unresolvedReferences">Список нераспознанных ссылок, который необходимо заполнить в процессе разбора xml-описания</param>
+        /// <param name="xml">Xml-элемент, описывающий конфигурацию источника данных</param>
+        /// <param name="unresolvedReferences">Список нераспознанных ссылок, который необходимо заполнить в процессе разбора xml-описания</param>
         /// <returns>Источник данных</returns>
         P5AdhocDataSource DeSerializeDataSource(XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences);
     }

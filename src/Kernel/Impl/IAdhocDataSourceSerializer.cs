@@ -11,18 +11,18 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
     public interface IAdhocDataSourceSerializer
     {
         /// <summary>
-        /// Определить, является&nbsp?является&nbspли&nbspданный&nbspобхект&nbspхмл&nbspописанием&nbspконкретного&nbspисточника&nbspданных
+        /// Определить, является ли данный обхект хмл описанием конкретного источника данных
         /// </summary>
-        /// <param Name="dataSource">Объект источника данных</param>
+        /// <param name="dataSource">Объект источника данных</param>
         /// <returns>Возвращает true, если переданный объект является объектом конкретного описанного в сериализаторе источника данных</returns>
         bool IsMyDataSource(P5AdhocDataSource dataSource);
 
         /// <summary>
         /// Сериализовать описание источника данных
         /// </summary>
-        /// <param Name="dataSource">Объект источника данных</param>
-        /// <param Name="xml">Xml-элемент, описывающий источник данных</param>
-        /// <param Name="verifyReferences">Список проверяемых ссылок</param>
+        /// <param name="dataSource">Объект источника данных</param>
+        /// <param name="xml">Xml-элемент, описывающий источник данных</param>
+        /// <param name="verifyReferences">Список проверяемых ссылок</param>
         /// <returns>Xml-элемент, описывающий объект источника данных</returns>
         XmlElement SerializeDataSource(P5AdhocDataSource dataSource, XmlElement xml, List<IAdhocReferenceResolver> verifyReferences);
     }

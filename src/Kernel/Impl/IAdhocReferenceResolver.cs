@@ -9,7 +9,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// <summary>
 		/// Разрешить ссылку на объект
 		/// </summary>
-		/// <param Name="referencesHolder">Хранилище объектов, доступных по ссылкам</param>
+		/// <param name="referencesHolder">Хранилище объектов, доступных по ссылкам</param>
         void ResolveReference(IAdhocReferencesHolder referencesHolder);
 	}
 }

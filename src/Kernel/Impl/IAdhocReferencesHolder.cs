@@ -17,7 +17,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск подключения к данным по идентификатору
 		/// </summary>
-		/// <param Name="connectionId">Идентификатор &nbsp?искомого&nbspподключения&nbspк&nbspданным</param>
+		/// <param name="connectionId">Идентификатор искомого подключения к данным</param>
         /// <returns>Найденное по идентификатору подключение к данным</returns>
         P5AdhocConnection FindConnection(string connectionId);
 
@@ -27,7 +27,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск источника данных по идентификатору
 		/// </summary>
-		/// <param Name="dataSourceId">Идентификатор &nbsp?искомого&nbspисточника&nbspданных</param>
+		/// <param name="dataSourceId">Идентификатор искомого источника данных</param>
         /// <returns>Найденный по идентификатору источник данных</returns>
         IDataSource FindDataSource(string dataSourceId);
 
@@ -40,7 +40,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск темы по идентификатору
 		/// </summary>
-		/// <param Name="themeId">Идентификатор искомой темы</param>
+		/// <param name="themeId">Идентификатор искомой темы</param>
         /// <returns>Найденное по идентификатору тема</returns>
         AdhocTheme FindTheme(string themeId);
 
@@ -50,7 +50,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск стиля свойств объекта по идентификатору
 		/// </summary>
-		/// <param Name="objectStyleId">Идентификатор &nbsp?искомого&nbspобъекта</param>
+		/// <param name="objectStyleId">Идентификатор искомого объекта</param>
         /// <returns>Найденный по идентификатору объект</returns>
         P5AdhocObjectStyle FindObjectStyle(string objectStyleId);
 
@@ -60,7 +60,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск стиля по идентификатору
 		/// </summary>
-		/// <param Name="styleId">Идентификатор &nbsp?искомого&nbspстиля.</param>
+		/// <param name="styleId">Идентификатор искомого стиля.</param>
         /// <returns>Найденный по идентификатору стиль</returns>
         P5AdhocStyle FindStyle(string styleId);
 
@@ -70,7 +70,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск фрейма по идентификатору
 		/// </summary>
-		/// <param Name="frameId">Идентификатор &nbsp?искомого&nbspфрейма</param>
+		/// <param name="frameId">Идентификатор искомого фрейма</param>
         /// <returns>Найденный по идентификатору фрейм</returns>
         P5AdhocFrame FindFrame(string frameId);
 
@@ -80,7 +80,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск визуального элемента по идентификатору
 		/// </summary>
-		/// <param Name="itemId">Идентификатор &nbsp?искомого&nbspвизуального&nbspэлемента</param>
+		/// <param name="itemId">Идентификатор искомого визуального элемента</param>
         /// <returns>Найденный по идентификатору визуальный элемент</returns>
         P5AdhocVisualItem FindVisualItem(string itemId);
  
@@ -90,7 +90,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск ресурса по идентификатору
 		/// </summary>
-		/// <param Name="resourceId">Идентификатор &nbsp?искомого&nbspресурса</param>
+		/// <param name="resourceId">Идентификатор искомого ресурса</param>
         /// <returns>Найденный по идентификатору ресурс</returns>
         AdhocResource FindResource(string resourceId);
 
@@ -100,8 +100,8 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// 
 		/// Поиск ресурса по ссылке и типу
 		/// </summary>
-		/// <param Name="resourceUri">Ссылка</param>
-		/// <param Name="resourceType">Тип ресурса</param>
+		/// <param name="resourceUri">Ссылка</param>
+		/// <param name="resourceType">Тип ресурса</param>
         /// <returns>Найденный ресурс</returns>
         AdhocResource FindResource(AdhocUri resourceUri, AdhocResourceType resourceType);
 	}

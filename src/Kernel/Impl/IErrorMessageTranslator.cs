@@ -12,7 +12,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
 		/// <summary>
 		/// Транслировать сообщения об ошибках
 		/// </summary>
-		/// <param Name="messages">Сообщения об ошибках</param>
+		/// <param name="messages">Сообщения об ошибках</param>
         void TranslateErrorMessages(ErrorMessages messages);
 	}
 }

@@ -27,28 +27,28 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl
         /// <summary>
         /// Является ли данный тип данных наследником хмл-сериализатора
         /// </summary>
-        /// <param Name ="data">Данные</param>
+        /// <param name="data">Данные</param>
         /// <returns>Возвращает true, если данные являются именно тем объектом, который понимает сериализатор, иначе возвращает false</returns>
         bool IsMyData(IData data); //по переданным данным найти сериалайзер, понимающий, как их сериализировать
 
         /// <summary>
         /// Сериализует данные
         /// </summary>
-        /// <param Name ="data"> Данные </param>
-        /// <param Name ="xml"> Xml-элемент для записи сериализованных данных</param>
+        /// <param name="data"> Данные </param>
+        /// <param name="xml"> Xml-элемент для записи сериализованных данных</param>
         void Serialize(IData data, XmlElement xml);
 
         /// <summary>
         /// Является ли данный объект объектом, десериализуемым хмл-десериализатором
         /// </summary>
-        /// <param Name ="xml">Xml-элемент, в который записаны данные для десериализации</param>
+        /// <param name="xml">Xml-элемент, в который записаны данные для десериализации</param>
         /// <returns> Возвращает true, если данный xml-элемент является именно тем объектом, который понимает десериализатор, иначе возвращает false </returns>
         bool IsMyXml(XmlElement xml); //по переданному xml найти десериалайзер, для его разбора
 
         /// <summary>
         /// Десериализует данный объект
         /// </summary>
-        /// <param Name ="xml">Xml-элемент, в который записаны данные для десериализации</param>
+        /// <param name="xml">Xml-элемент, в который записаны данные для десериализации</param>
         /// <returns>Восстановленные данные</returns>
         IData DeSerialize(XmlElement xml);
     }
