@@ -14,9 +14,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 		private P5AdhocFrame adhocFrame;
 		private List<IAdhocReferenceResolver> unresolvedReferences;
 
-		public AdhocFrameCommonDeSerializer( P5AdhocFrame adhocBlock, string xmlPrefix, List<IAdhocReferenceResolver> unresolvedReferences )
+		public AdhocFrameCommonDeSerializer( P5AdhocFrame adhocFrame, string xmlPrefix, List<IAdhocReferenceResolver> unresolvedReferences )
 		{
-			adhocFrame = adhocBlock;
+			this.adhocFrame = adhocFrame;
 			this.xmlPrefix = xmlPrefix;
 			this.unresolvedReferences = unresolvedReferences;
 		}

@@ -118,10 +118,8 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 		public void SerializeParams( XmlElement xml )
 		{
 			visualItemSerializer.SerializeParams( xml );
-		
-			XmlBuilder xmlBuilder = new XmlBuilder( xml );
-			// A fresh builder on the same xml, so the binding goes under the frame element itself.
-			visualItemSerializer.SerializeParamsBinding( xmlBuilder.GetCurrentElement() );
+			// The binding goes under the frame element itself.
+			visualItemSerializer.SerializeParamsBinding( xml );
 		}
 	}
 }

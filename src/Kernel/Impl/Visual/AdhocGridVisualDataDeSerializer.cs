@@ -38,7 +38,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
             // Slots 0 to 12 are read from attributes C1 to C13, since the attribute name is the
             // index plus one. For example, slot 0 comes from "C1" and slot 12 from "C13".
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < AdhocGridVisualData.C_COUNT; i++)
             {
                 visualData.SetC(i, null);
                 if (browser.IsAttrExists("C" + (i + 1).ToString()))
@@ -49,7 +49,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
             // Slots 0 to 5 are read from attributes L1 to L6, using the same index-plus-one naming
             // as the C slots.
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < AdhocGridVisualData.L_COUNT; i++)
             {
                 visualData.SetL(i, null);
                 if (browser.IsAttrExists("L" + (i + 1).ToString()))
@@ -126,11 +126,11 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
             private int index;
             private AdhocUri imageUri;
 
-            public ResolveLReference(AdhocGridVisualData visualData, int index, string imageId)
+            public ResolveLReference(AdhocGridVisualData visualData, int index, string imageUri)
             {
                 this.visualData = visualData;
                 this.index = index;
-                this.imageUri = AdhocUri.Parse(imageId);
+                this.imageUri = AdhocUri.Parse(imageUri);
             }
 
             public void ResolveReference(IAdhocReferencesHolder referencesHolder)

@@ -60,7 +60,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
             // onto the same HtmlTextVisualizer element.
             new AdhocCommonVisualizerSerializer().Serialize(htmlTextVisualizer, builder.GetCurrentElement(), verifyReferences);
 
-            new AdhocTextHtmlVisualizerDataSerizlier().Serialize(htmlTextVisualizer.GetData(), builder.GetCurrentElement(), verifyReferences);
+            new AdhocTextHtmlVisualizerDataSerializer().Serialize(htmlTextVisualizer.GetData(), builder.GetCurrentElement(), verifyReferences);
 
             // Returns the new child element, not the parent passed in.
             return builder.GetCurrentElement();

@@ -103,9 +103,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
 
     /// <summary>
-    /// AdhocTextHtmlVisualizerDataSerizlier serializer
+    /// AdhocTextHtmlVisualizerDataSerializer serializer
     /// </summary>
-    public sealed class AdhocTextHtmlVisualizerDataSerizlier : IAdhocVisualDataSerializer
+    public sealed class AdhocTextHtmlVisualizerDataSerializer : IAdhocVisualDataSerializer
     {
         public bool IsMyData(object data)
         {
@@ -145,7 +145,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
 
     /// <summary>
-    /// AdhocTextVisualizerDataDeSerializer derializer
+    /// AdhocTextVisualizerDataDeSerializer deserializer
     /// </summary>
     public sealed class AdhocTextVisualizerDataDeSerializer : IAdhocVisualDataDeSerializer
     {

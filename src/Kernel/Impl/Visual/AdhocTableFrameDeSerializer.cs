@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
 
-using Dorlalix.P5.Utils.Xml;
-
 namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 {
     /// <summary>
@@ -22,7 +20,6 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
             // The type is set after the common settings are read, so the frame always ends up as
             // aftTable.
             adhocFrame.SetFrameType(AdhocFrameType.aftTable);
-            new XmlBrowser(xml);
             return adhocFrame;
         }
     }

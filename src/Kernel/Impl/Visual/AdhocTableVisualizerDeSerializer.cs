@@ -15,9 +15,9 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
         public AdhocVisualizer DeSerialize(P5AdhocFrame frame, XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences)
         {
-            AdhocTableVisualizer hm = new AdhocTableVisualizer(frame);
-            new AdhocCommonVisualizerDeSerializer().DeSerialize(hm, xml, unresolvedReferences);
-            return hm;
+            AdhocTableVisualizer visualizer = new AdhocTableVisualizer(frame);
+            new AdhocCommonVisualizerDeSerializer().DeSerialize(visualizer, xml, unresolvedReferences);
+            return visualizer;
         }
     }
 }

@@ -17,10 +17,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 
         public XmlElement Serialize(AdhocVisualizer visualizer, XmlElement xml, List<IAdhocReferenceResolver> verifyReferences)
         {
-            AdhocTableVisualizer matrixVisualizer = (AdhocTableVisualizer) visualizer;
+            AdhocTableVisualizer tableVisualizer = (AdhocTableVisualizer) visualizer;
             XmlBuilder builder = new XmlBuilder(xml);
             builder.CreateChild("HtmlTableVisualizer");
-            new AdhocCommonVisualizerSerializer().Serialize(matrixVisualizer, builder.GetCurrentElement(), verifyReferences);
+            new AdhocCommonVisualizerSerializer().Serialize(tableVisualizer, builder.GetCurrentElement(), verifyReferences);
             return builder.GetCurrentElement();
         }
     }

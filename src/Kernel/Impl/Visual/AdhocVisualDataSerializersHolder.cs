@@ -22,7 +22,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			RegisterSerializer(new AdhocFrameVisualDataSerializer());
 			RegisterDeSerializer(new AdhocFrameVisualDataDeSerializer());
 
-			RegisterSerializer(new AdhocTextHtmlVisualizerDataSerizlier());
+			RegisterSerializer(new AdhocTextHtmlVisualizerDataSerializer());
 			RegisterDeSerializer(new AdhocTextVisualizerDataDeSerializer());
 
             RegisterSerializer(new FlashMapVisualizerDataSerializer());

@@ -80,13 +80,13 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
         {
             // Filled in place: the caller passes the visualizer's existing data object, so nothing
             // is returned.
-            FlashMapVisualizerData newData = (FlashMapVisualizerData)data;
+            FlashMapVisualizerData visualData = (FlashMapVisualizerData)data;
             XmlBrowser xb = new XmlBrowser(xml);
 
             if (xb.IsAttrExists("Pattern"))
             {
                 // Put off until resources are loaded; with no attribute the pattern stays null.
-                unresolvedReferences.Add(new PatternRefResolve(newData, xb.GetAttrValue("Pattern")));              
+                unresolvedReferences.Add(new PatternRefResolve(visualData, xb.GetAttrValue("Pattern")));              
             }
         }
     }

@@ -18,7 +18,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			return browser.GetAttrValue("AppliedTo").StartsWith("FusionChartVisualizer");
 		}
 
-		public P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresoslvedReferences)
+		public P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences)
 		{
 			var style = new FusionChartVisualizerStyle();
 			var browser = new Dorlalix.P5.Utils.Xml.XmlBrowser(xml);
@@ -26,7 +26,7 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			// range.
 			style.SetChartTypeAppliedTo(P5AdhocChartType.Parse(browser.GetAttrValue("AppliedTo").Split('.')[1]));
 			new AdhocNamedItemDeSerializer().DeSerialize(style, xml);
-			new FusionChartVisualizerDataDeSerializer().DeSerialize(style.GetData(), xml, unresoslvedReferences);
+			new FusionChartVisualizerDataDeSerializer().DeSerialize(style.GetData(), xml, unresolvedReferences);
 			return style;
 		}
 

@@ -20,6 +20,6 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 		/// References that cannot be resolved yet are added to the list so that they can be
 		/// resolved after the whole document is read.
 		/// </summary>
-		P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresoslvedReferences);
+		P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences);
 	}
 }

@@ -28,10 +28,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			adhocFrame.SetFrameType( name2type[xmlPrefix]  );
 		
 			// десериализация общих атрибутов.
-			AdhocFrameCommonDeSerializer deSeralizer = new AdhocFrameCommonDeSerializer( adhocFrame, xmlPrefix, unresolvedReferences );
+			AdhocFrameCommonDeSerializer deSerializer = new AdhocFrameCommonDeSerializer( adhocFrame, xmlPrefix, unresolvedReferences );
 			// The frame type must be set before this call, because the common part reads child
 			// elements named from xmlPrefix.
-			deSeralizer.DeSerialize( xml );
+			deSerializer.DeSerialize( xml );
 		
 			return adhocFrame;
 		}

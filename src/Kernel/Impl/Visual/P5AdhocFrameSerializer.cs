@@ -38,8 +38,8 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			XmlBuilder xmlBuilder = new XmlBuilder( xml );
 			xmlBuilder.CreateChild(xmlPrefix);
 
-			AdhocFrameCommonSerializer seralizer = new AdhocFrameCommonSerializer( adhocFrame, xmlPrefix, verifyReferences );
-			seralizer.SerializeAll( xmlBuilder.GetCurrentElement() );
+			AdhocFrameCommonSerializer serializer = new AdhocFrameCommonSerializer( adhocFrame, xmlPrefix, verifyReferences );
+			serializer.SerializeAll( xmlBuilder.GetCurrentElement() );
 
 			// Returns the new child element, not the xml passed in.
 			return xmlBuilder.GetCurrentElement();

@@ -141,13 +141,13 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
 			return P5StyleAppliedTo.Parse(browser.GetAttrValue("AppliedTo")) == appliedTo;
 		}
 
-		public P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresoslvedReferences)
+		public P5AdhocObjectStyle DeSerialize(XmlElement xml, List<IAdhocReferenceResolver> unresolvedReferences)
 		{
 			Style style = new Style();
 			new AdhocNamedItemDeSerializer().DeSerialize(style, xml);
 			// The freshly made style's empty visual data picks the deserializer by its type and is
 			// then filled in place.
-			AdhocVisualDataSerializersHolder.INST.GetDeSerializer(style.GetVisualData()).DeSerialize(style.GetVisualData(), xml, unresoslvedReferences);
+			AdhocVisualDataSerializersHolder.INST.GetDeSerializer(style.GetVisualData()).DeSerialize(style.GetVisualData(), xml, unresolvedReferences);
 			return style;
 		}
 

@@ -24,10 +24,10 @@ namespace Dorlalix.P5.Adhoc.Kernel.Impl.Visual
         /// </summary>
         public T GetObjectVisualData<T>(StyleAppliedTo appliedTo) where T : class, new()
         {
-            foreach (P5AdhocObjectStyle architectedStyle in GetObjectStyles())
+            foreach (P5AdhocObjectStyle objectStyle in GetObjectStyles())
             {
-                if (architectedStyle.GetAppliedTo() == appliedTo)
-                    return (architectedStyle as P5AdhocObjectStyleExt<T>).GetVisualData();
+                if (objectStyle.GetAppliedTo() == appliedTo)
+                    return (objectStyle as P5AdhocObjectStyleExt<T>).GetVisualData();
             }
             return null;
         }
