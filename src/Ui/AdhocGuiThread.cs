@@ -17,7 +17,7 @@ namespace Dorlalix.P5.Adhoc.Ui
 			return instance;
 		}
 
-		public abstract void SyncExecute(GuiThreadWorkItem wotkItem);
-		public abstract void AsyncExecute(GuiThreadWorkItem wotkItem);
+		public abstract void SyncExecute(GuiThreadWorkItem workItem);
+		public abstract void AsyncExecute(GuiThreadWorkItem workItem);
 	}
 }

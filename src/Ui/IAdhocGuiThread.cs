@@ -6,8 +6,8 @@ namespace Dorlalix.P5.Adhoc.Ui
 		/// SyncExecute runs the work item on the GUI thread and waits for it to finish;
 		/// AsyncExecute queues it and returns.
 		/// </summary>
-		void SyncExecute(GuiThreadWorkItem wotkItem);
-		void AsyncExecute(GuiThreadWorkItem wotkItem);
+		void SyncExecute(GuiThreadWorkItem workItem);
+		void AsyncExecute(GuiThreadWorkItem workItem);
 	}
 
 	public delegate void GuiThreadWorkItem();

@@ -57,7 +57,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
                 to.SetBackgroundImage(from.GetBackgroundImage());
             }
 
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < AdhocGridVisualData.C_COUNT; i++)
             {
                 if (to.GetC(i) == null)
                 {
@@ -65,7 +65,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
                 }
             }
 
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < AdhocGridVisualData.L_COUNT; i++)
             {
                 if (to.GetL(i) == null)
                 {
@@ -89,7 +89,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
                 to.SetBodyBackgroundImage(from.GetBodyBackgroundImage());
             }
             
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < AdhocFrameVisualData.C_COUNT; i++)
             {
                 if (to.GetC(i) == null)
                 {
@@ -106,7 +106,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
                 to.SetCaptionBackgroundImage(from.GetCaptionBackgroundImage());
             }
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < AdhocFrameVisualData.L_COUNT; i++)
             {
                 if (to.GetL(i) == null)
                 {

@@ -8,7 +8,7 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
     /// </summary>
     public sealed class DefaultVisualData
     {
-        #region Static Fiedls
+        #region Static Fields
 
         public static readonly DefaultVisualData INST = new DefaultVisualData();
 

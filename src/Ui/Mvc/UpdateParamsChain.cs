@@ -158,13 +158,13 @@ namespace Dorlalix.P5.Adhoc.Ui.Mvc
             // As above, only the SelectedIndex parameter of a page control is its selected index.
             if (visualItem is P5AdhocPageControl && param.GetName() == "SelectedIndex")
             {
-                P5AdhocPageControl pc = (P5AdhocPageControl)visualItem;
-                pc.SetSelectedIndex(Convert.ToInt32(newValue));
+                P5AdhocPageControl pageControl = (P5AdhocPageControl)visualItem;
+                pageControl.SetSelectedIndex(Convert.ToInt32(newValue));
                 if (refreshViews)
                 {
-                    IAdhocPageControlView pageControl = (IAdhocPageControlView)model2view.GetView(pc);
-                    if (pageControl != null)
-                        pageControl.SelectedIndexOnChange();
+                    IAdhocPageControlView pageControlView = (IAdhocPageControlView)model2view.GetView(pageControl);
+                    if (pageControlView != null)
+                        pageControlView.SelectedIndexOnChange();
                 }
             }
         }
